@@ -1,7 +1,9 @@
 using System.Windows.Controls;
+using nRoute.Navigation;
 
 namespace nRoute.Samples.SiteMapModule.Views
 {
+    [MapNavigationContent("Orders/Completed/", "Completed Orders")]
     public partial class CompletedOrders : UserControl
     {
         #region Constructors (1)

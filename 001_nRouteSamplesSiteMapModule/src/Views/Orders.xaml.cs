@@ -1,7 +1,9 @@
 using System.Windows.Controls;
+using nRoute.Navigation;
 
 namespace nRoute.Samples.SiteMapModule.Views
 {
+    [MapNavigationContent("Orders/", "Orders")]
     public partial class Orders : UserControl
     {
         /// <summary>

@@ -1,7 +1,9 @@
 using System.Windows.Controls;
+using nRoute.Navigation;
 
 namespace nRoute.Samples.SiteMapModule.Views
 {
+    [MapNavigationContent("Orders/Pending/", "Pending Orders")]
     public partial class PendingOrders : UserControl
     {
         #region Constructors (1)

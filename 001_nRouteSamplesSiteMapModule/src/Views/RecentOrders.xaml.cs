@@ -1,7 +1,9 @@
 using System.Windows.Controls;
+using nRoute.Navigation;
 
 namespace nRoute.Samples.SiteMapModule.Views
 {
+    [MapNavigationContent("Orders/Recent/", "Recent Orders")]
     public partial class RecentOrders : UserControl
     {
         #region Constructors (1)

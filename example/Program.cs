@@ -1,0 +1,22 @@
+using System;
+using System.Windows;
+using nRoute.Navigation;
+using nRoute.Samples.FutureDesktop.Pages;
+using nRoute.Samples.SiteMapModule.Views;
+
+namespace nRoute.Example
+{
+    /// <summary>
+    /// Does the host's part: maps the content of 001 and 002, then shows the shell window.
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static void Main()
+        {
+            NavigationService.MapNavigationContent(typeof(Orders).Assembly);
+            NavigationService.MapNavigationContent(typeof(AboutBlade).Assembly);
+            new Application().Run(new ShellWindow());
+        }
+    }
+}
