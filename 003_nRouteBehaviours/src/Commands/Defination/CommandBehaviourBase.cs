@@ -12,16 +12,16 @@ namespace nRoute.Behaviours.Commands.Defination
     {
         #region Constructors (1)
 
+        /// <summary>
+        /// Keeps nothing of the element: the derived class subscribes to its event.
+        /// </summary>
         protected CommandBehaviourBase(T element)
         {
-            Element = element;
         }
 
         #endregion Constructors
 
-        #region Properties (3)
-
-        protected T Element { get; private set; }
+        #region Properties (2)
 
         public ICommand Command { get; set; }
 
