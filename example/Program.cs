@@ -7,7 +7,8 @@ using nRoute.Samples.SiteMapModule.Views;
 namespace nRoute.Example
 {
     /// <summary>
-    /// Does the host's part: maps the content of 001 and 002, then shows the shell window.
+    /// Does the host's part: maps the pages of the site-map module and the FutureDesktop pages,
+    /// then shows the shell window.
     /// </summary>
     public static class Program
     {
