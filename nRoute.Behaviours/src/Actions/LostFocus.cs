@@ -102,12 +102,9 @@ namespace nRoute.Behaviours.Actions
             return uiElement.GetValue(ActionHandlerProperty) as IActionHandler;
         }
 
-        /// <summary>
-        /// The parameter is an element name, not a URL.
-        /// </summary>
-        public static void SetActionHandlerElementName(UIElement uiElement, string url)
+        public static void SetActionHandlerElementName(UIElement uiElement, string elementName)
         {
-            uiElement.SetValue(ActionHandlerElementNameProperty, url);
+            uiElement.SetValue(ActionHandlerElementNameProperty, elementName);
         }
         public static string GetActionHandlerElementName(UIElement uiElement)
         {

@@ -10,7 +10,7 @@ namespace nRoute.Behaviours.Commands
         /// The behaviour object is stored per element under this private property, so each element
         /// gets exactly one behaviour, no matter how many attached properties are set on it.
         /// </summary>
-        static readonly DependencyProperty ClickCommandBehaviourProperty =
+        static readonly DependencyProperty MouseDownCommandBehaviourProperty =
             DependencyProperty.RegisterAttached(
                 "MouseDownCommandBehaviour",
                 typeof(UIElementMouseDownCommandBehaviour),
@@ -87,11 +87,11 @@ namespace nRoute.Behaviours.Commands
         private static UIElementMouseDownCommandBehaviour GetOrCreateBehaviour(UIElement uiElement)
         {
             UIElementMouseDownCommandBehaviour behaviour =
-                uiElement.GetValue(ClickCommandBehaviourProperty) as UIElementMouseDownCommandBehaviour;
+                uiElement.GetValue(MouseDownCommandBehaviourProperty) as UIElementMouseDownCommandBehaviour;
             if (behaviour == null)
             {
                 behaviour = new UIElementMouseDownCommandBehaviour(uiElement);
-                uiElement.SetValue(ClickCommandBehaviourProperty, behaviour);
+                uiElement.SetValue(MouseDownCommandBehaviourProperty, behaviour);
             }
             
             return behaviour;

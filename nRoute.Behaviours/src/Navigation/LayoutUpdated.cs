@@ -23,7 +23,7 @@ namespace nRoute.Behaviours.Navigation
                 null
             );
 
-        /// <summary>Use this to assign NavigateURL property to UIElement.</summary>
+        /// <summary>Use this to assign NavigateURL property to FrameworkElement.</summary>
         public static readonly DependencyProperty NavigateUrlProperty =
             DependencyProperty.RegisterAttached(
                 "NavigateUrl",
@@ -102,12 +102,9 @@ namespace nRoute.Behaviours.Navigation
         {
             return frameworkElement.GetValue(NavigateHandlerProperty) as INavigationHandler;
         }
-        /// <summary>
-        /// The parameter holds an element name, not a URL.
-        /// </summary>
-        public static void SetNavigateHandlerElementName(FrameworkElement frameworkElement, string url)
+        public static void SetNavigateHandlerElementName(FrameworkElement frameworkElement, string elementName)
         {
-            frameworkElement.SetValue(NavigateHandlerElementNameProperty, url);
+            frameworkElement.SetValue(NavigateHandlerElementNameProperty, elementName);
         }
         public static string GetNavigateHandlerElementName(FrameworkElement frameworkElement)
         {

@@ -103,12 +103,9 @@ namespace nRoute.Behaviours.Navigation
         {
             return uiElement.GetValue(NavigateHandlerProperty) as INavigationHandler;
         }
-        /// <summary>
-        /// The parameter is the element name, not a URL, despite its name.
-        /// </summary>
-        public static void SetNavigateHandlerElementName(UIElement uiElement, string url)
+        public static void SetNavigateHandlerElementName(UIElement uiElement, string elementName)
         {
-            uiElement.SetValue(NavigateHandlerElementNameProperty, url);
+            uiElement.SetValue(NavigateHandlerElementNameProperty, elementName);
         }
         public static string GetNavigateHandlerElementName(UIElement uiElement)
         {

@@ -50,7 +50,7 @@ namespace nRoute.Samples.SiteMapModule.ViewModels
         /// If no "Orders" node is found, SiteMapNodes keeps its previous value and no change is
         /// raised.
         /// </summary>
-        private void SiteMapLoaded(SiteMap s)
+        private void SiteMapLoaded(SiteMap siteMap)
         {
             SiteMapNode node = SiteMapService.ResolveSiteMapNode("Orders");
             if (node != null)
